@@ -32,6 +32,12 @@ public class AndroidInApps : MonoBehaviour
         GoogleIAB.queryInventory(skus);
     }
 
+    // Called by the store's buttons with a product id.
+    public void BuyProduct(string productId)
+    {
+        GoogleIAB.purchaseProduct(productId);
+    }
+
     void purchaseSucceededEvent(GooglePurchase purchase)
     {
         if (purchase.productId == "com.bus.racing.game.noads")

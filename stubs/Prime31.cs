@@ -1,6 +1,6 @@
 // Stand-in for Prime31's Android plug-ins: Google Play billing (GoogleIAB, GoogleIABManager) and
-// AdMob interstitials (AdMobAndroid). No store or ad server is reached. Billing answers unpaid: nothing is
-// owned unless a test's own call adds to `owned`.
+// AdMob interstitials (AdMobAndroid). No store or ad server is reached. Billing answers unpaid: a
+// purchase fails and nothing is owned, unless a test's own call sets `paid` or adds to `owned`.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,8 +34,9 @@ namespace Prime31
 
     public static class GoogleIAB
     {
-        // Products the store holds as bought: only tests add to it.
+        // Products the store holds as bought, and whether a purchase is paid: only tests set them.
         public static readonly List<string> owned = new List<string>();
+        public static bool paid;
 
         public static void init(string publicKey)
         {
@@ -47,6 +48,17 @@ namespace Prime31
             GoogleIABManager.queryInventorySucceededEvent?.Invoke(
                 owned.Where(skus.Contains).Select(id => new GooglePurchase { productId = id }).ToList(),
                 skus.Select(id => new GoogleSkuInfo { productId = id }).ToList());
+        }
+
+        public static void purchaseProduct(string sku)
+        {
+            if (!paid)
+            {
+                GoogleIABManager.purchaseFailedEvent?.Invoke("billing: purchase not paid", 1);
+                return;
+            }
+            owned.Add(sku);
+            GoogleIABManager.purchaseSucceededEvent?.Invoke(new GooglePurchase { productId = sku });
         }
 
         public static void consumeProduct(string productId)

@@ -17,6 +17,7 @@ public abstract class EngineTest
         Engine.Reset();
         Loading.LevelName = string.Empty;
         GoogleIAB.owned.Clear();
+        GoogleIAB.paid = false;
         GoogleIABManager.purchaseSucceededEvent = null;
         GoogleIABManager.purchaseFailedEvent = null;
         GoogleIABManager.queryInventorySucceededEvent = null;

@@ -35,4 +35,65 @@ public class ServiceTests : EngineTest
         GameConfigs.mee.ShowMoreGames();
         Assert.Equal("https://play.google.com/store/apps/developer?id=Sample+Studio", Application.openedURL);
     }
+
+    const string NoAds = "com.bus.racing.game.noads", Unlock = "com.bus.racing.game.unlockbuses";
+
+    static void AssertBusesUnlocked()
+    {
+        for (int bus = 2; bus <= 6; bus++)
+            Assert.Equal(1, PlayerPrefs.GetInt("Bus" + bus + "Unlocked"));
+    }
+
+    [Fact]
+    public void UnpaidPurchaseCreditsNothingAndQueriesAgain()
+    {
+        Booted();
+        PlayerPrefs.SetInt("TotalCoins", 100);
+        GoogleIAB.owned.Add(NoAds); // bought since the start: the query after the failure restores it
+        AndroidInApps.obj.BuyProduct("com.bus.racing.game.10000coins");
+        Engine.Frame();
+        Assert.Equal(100, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(1, PlayerPrefs.GetInt("NoAdsBuy"));
+        Assert.Empty(loaded);
+    }
+
+    [Fact]
+    public void PaidCoinPackIsConsumedCreditedAndOpensStore()
+    {
+        Booted();
+        PlayerPrefs.SetInt("TotalCoins", 100);
+        GoogleIAB.paid = true;
+        AndroidInApps.obj.BuyProduct("com.bus.racing.game.10000coins");
+        Engine.Frame();
+        Assert.Equal(10100, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Empty(GoogleIAB.owned);
+        Assert.Equal(new[] { "Store" }, loaded);
+    }
+
+    [Fact]
+    public void PaidUnlockOpensTheBusesAndNoAdsStopsInterstitials()
+    {
+        Booted();
+        GoogleIAB.paid = true;
+        AndroidInApps.obj.BuyProduct(Unlock);
+        AndroidInApps.obj.BuyProduct(NoAds);
+        AssertBusesUnlocked();
+        GameConfigs.mee.ShowAd();
+        Assert.Equal(0, AdMobAndroid.shownCount);
+        Engine.Frame();
+        Assert.Empty(loaded);
+    }
+
+    [Fact]
+    public void StartRestoresOwnedProductsWithoutOpeningStore()
+    {
+        GoogleIAB.owned.AddRange(new[] { Unlock, "com.bus.racing.game.50000coins" });
+        PlayerPrefs.SetInt("TotalCoins", 100);
+        Splash();
+        Engine.Run(0.1f);
+        AssertBusesUnlocked();
+        Assert.Equal(50100, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(new[] { Unlock }, GoogleIAB.owned);
+        Assert.Empty(loaded);
+    }
 }
