@@ -12,7 +12,9 @@ public class MenuTests : EngineTest
         Splash();
         Engine.Run(0.6f);
         Assert.True(AdMobAndroid.isInterstitalReady());
-        Engine.Run(1.5f);
+        Engine.Run(1.3f);
+        Assert.Empty(loaded);
+        Engine.Run(0.2f);
         Assert.Equal("PreMenu", Scene);
         Assert.NotNull(GameObject.Find("Splash"));
     }
@@ -42,25 +44,31 @@ public class MenuTests : EngineTest
         Assert.True(menu.AlertText.activeSelf);
         Assert.Empty(loaded);
 
-        menu.PlayerName.text = "Driver McRacer";
+        menu.PlayerName.text = "Abcdefghijklmno";
         menu.Avatar4();
         menu.DoneBtn();
         Engine.Frame();
         Assert.Equal(170f, menu.SelectArrow.transform.localPosition.x);
         Assert.Equal(4, PlayerPrefs.GetInt("AvatarSelected"));
-        Assert.Equal("Driver McRac", PlayerPrefs.GetString("PlayerName"));
+        Assert.Equal("Abcdefghijkl", PlayerPrefs.GetString("PlayerName"));
         Assert.Equal(new[] { "Menu" }, loaded);
     }
 
     [Fact]
-    public void MenuButtonSetsTheModeShowsAnAdAndGoesThroughLoading()
+    public void MenuButtonsSetTheModeShowAnAdAndGoThroughLoadingToTheirScene()
     {
         Booted();
-        Add<ButtonActions>("Buttons").Multiplayer();
-        Engine.Run(0.1f);
-        Assert.Equal(2, PlayerPrefs.GetInt("ModeSelected"));
-        Assert.Equal(1, AdMobAndroid.shownCount);
-        Assert.Equal(new[] { "Loading", "MultiplayerSelectGame" }, loaded);
+        ButtonActions buttons = Add<ButtonActions>("Buttons");
+        foreach ((System.Action press, string scene, int mode) in new (System.Action, string, int)[] { (buttons.SinglePlayer, "BusSelection", 1),
+            (buttons.Multiplayer, "MultiplayerSelectGame", 2), (buttons.Store, "Store", 2), (buttons.Home, "Menu", 2) })
+        {
+            loaded.Clear();
+            press();
+            Engine.Run(0.5f);
+            Assert.Equal(mode, PlayerPrefs.GetInt("ModeSelected"));
+            Assert.Equal(new[] { "Loading", scene }, loaded);
+        }
+        Assert.Equal(4, AdMobAndroid.shownCount);
     }
 
     [Fact]
@@ -97,18 +105,16 @@ public class MenuTests : EngineTest
     {
         GameObject buses = new GameObject("Buses");
         ButtonActions buttons = Add<ButtonActions>("Buttons");
+        buttons.BusSelNext();
+        Engine.Run(0.2f);
+        Assert.Equal(-1000f, buses.transform.localPosition.x);
         buttons.BusSelPrev();
         Engine.Run(0.2f);
         Assert.Equal(0f, buses.transform.localPosition.x);
-        for (int i = 0; i < 6; i++)
-        {
-            buttons.BusSelNext();
-            Engine.Run(0.2f);
-        }
-        Assert.Equal(-5000f, buses.transform.localPosition.x);
-        buttons.BusSelPrev();
+        buses.transform.localPosition = new Vector3(-5000, 0, 0);
+        buttons.BusSelNext();
         Engine.Run(0.2f);
-        Assert.Equal(-4000f, buses.transform.localPosition.x);
+        Assert.Equal(-5000f, buses.transform.localPosition.x);
     }
 
     [Fact]

@@ -68,13 +68,13 @@ public class RaceTests : EngineTest
         Assert.True(bus.BusBody[0].activeSelf);
         Assert.InRange(car.maxspeed, 50, 69);
 
-        PlayerPrefs.SetInt("SelectedBus", 4);
+        PlayerPrefs.SetInt("SelectedBus", 6);
         bus = Add<PlayerBusSelect>("Bus");
         car = bus.gameObject.AddComponent<RCC_CarControllerV3>();
         bus.BusBody = Objects(6);
         Engine.Frame();
-        Assert.Equal(new[] { false, false, false, true, false, false }, bus.BusBody.Select(b => b.activeSelf));
-        Assert.InRange(car.maxspeed, 80, 94);
+        Assert.Equal(new[] { false, false, false, false, false, true }, bus.BusBody.Select(b => b.activeSelf));
+        Assert.InRange(car.maxspeed, 95, 104);
     }
 
     [Fact]

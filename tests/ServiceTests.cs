@@ -14,6 +14,9 @@ public class ServiceTests : EngineTest
         Assert.Equal(1, AdMobAndroid.shownCount);
         Engine.Run(0.4f);
         Assert.True(AdMobAndroid.isInterstitalReady());
+        PlayerPrefs.SetInt("NoAdsBuy", 1);
+        GameConfigs.mee.ShowAd();
+        Assert.Equal(1, AdMobAndroid.shownCount);
         GameConfigs.mee.ShowUnityAd();
         Assert.Equal(1, Advertisement.shownCount);
     }
@@ -25,6 +28,7 @@ public class ServiceTests : EngineTest
         GameConfigs.mee.Share();
         Assert.Contains("android.content.Intent.setAction(android.content.Intent.ACTION_SEND)", AndroidJavaObject.calls);
         Assert.Contains("android.content.Intent.setType(text/plain)", AndroidJavaObject.calls);
+        Assert.Contains(AndroidJavaObject.calls, c => c.Contains("putExtra") && c.EndsWith("https://play.google.com/store/apps/details?id=com.bus.racing.game)"));
         Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.startActivity(android.content.Intent)", AndroidJavaObject.calls[^1]);
     }
 
