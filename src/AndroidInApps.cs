@@ -9,14 +9,14 @@ using UnityEngine.SocialPlatforms;
 
 public class AndroidInApps : MonoBehaviour
 {
-    public static AndroidInApps obj;
+    public static AndroidInApps instance;
 
     private bool openStoreAfterConsume;
 
     // Use this for initialization
     void Start()
     {
-        obj = this;
+        instance = this;
 
         string key = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
 

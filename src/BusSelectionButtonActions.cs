@@ -132,7 +132,7 @@ public class BusSelectionButtonActions : MonoBehaviour
     //Go To Gameplay Scene
     void GoToGamePlay()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         int randomValue = Random.Range(1, 7);
         if (randomValue == 7)
             randomValue = 1;

@@ -12,21 +12,21 @@ public class ButtonActions : MonoBehaviour
     public void Home()
     {
         
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Loading.LevelName = "Menu";
         SceneManager.LoadScene("Loading");
     }
 
     public void Store()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Loading.LevelName = "Store";
         SceneManager.LoadScene("Loading");
     }
     
     public void SinglePlayer()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         PlayerPrefs.SetInt("ModeSelected", 1);
         Loading.LevelName = "BusSelection";
         SceneManager.LoadScene("Loading");
@@ -34,7 +34,7 @@ public class ButtonActions : MonoBehaviour
 
     public void Multiplayer()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         PlayerPrefs.SetInt("ModeSelected", 2);
         Loading.LevelName = "MultiplayerSelectGame";
         SceneManager.LoadScene("Loading");

@@ -7,11 +7,11 @@ using UnityEngine.UI;
 
 public class GameConfigs : MonoBehaviour {
 
-    public static GameConfigs mee;
+    public static GameConfigs instance;
 
     void Awake()
     {
-        mee = this;
+        instance = this;
         DontDestroyOnLoad(this.gameObject);
     }
 

@@ -39,15 +39,15 @@ public class LevelComplete : MonoBehaviour {
     }
 
     public void PlayAgain(){
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         // LevelName must be set before loading the Loading scene, which reads it in its Start.
         Loading.LevelName = "Menu";
         SceneManager.LoadScene ("Loading");
     }
     public void MoreGames () {
-        GameConfigs.mee.ShowMoreGames ();
+        GameConfigs.instance.ShowMoreGames ();
     }
     public void Share () {
-        GameConfigs.mee.Share ();
+        GameConfigs.instance.Share ();
     }
 }

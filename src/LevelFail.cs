@@ -14,12 +14,12 @@ public class LevelFail : MonoBehaviour {
         }
     }
     public void PlayAgain () {
-        GameConfigs.mee.ShowAd ();
+        GameConfigs.instance.ShowAd ();
         Loading.LevelName = "Menu";
         SceneManager.LoadScene ("Loading");
     }
     public void MoreGames () {
-        GameConfigs.mee.ShowMoreGames ();
+        GameConfigs.instance.ShowMoreGames ();
         Debug.Log ("More");
     }
 
@@ -28,7 +28,7 @@ public class LevelFail : MonoBehaviour {
     /// Loading reads it on start.
     /// </summary>
     public void Store () {
-        GameConfigs.mee.ShowAd ();
+        GameConfigs.instance.ShowAd ();
         Loading.LevelName = "Store";
         SceneManager.LoadScene ("Loading");
     }

@@ -9,15 +9,15 @@ public class ServiceTests : EngineTest
     public void ShowAdDisplaysAReadyInterstitialAndRequestsAnother()
     {
         Booted();
-        GameConfigs.mee.ShowAd();
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
+        GameConfigs.instance.ShowAd();
         Assert.Equal(1, AdMobAndroid.shownCount);
         Engine.Run(0.4f);
         Assert.True(AdMobAndroid.isInterstitalReady());
         PlayerPrefs.SetInt("NoAdsBuy", 1);
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Assert.Equal(1, AdMobAndroid.shownCount);
-        GameConfigs.mee.ShowUnityAd();
+        GameConfigs.instance.ShowUnityAd();
         Assert.Equal(1, Advertisement.shownCount);
     }
 
@@ -25,7 +25,7 @@ public class ServiceTests : EngineTest
     public void ShareSendsATextIntentToTheActivity()
     {
         Booted();
-        GameConfigs.mee.Share();
+        GameConfigs.instance.Share();
         Assert.Contains("android.content.Intent.setAction(android.content.Intent.ACTION_SEND)", AndroidJavaObject.calls);
         Assert.Contains("android.content.Intent.setType(text/plain)", AndroidJavaObject.calls);
         Assert.Contains(AndroidJavaObject.calls, c => c.Contains("putExtra") && c.EndsWith("https://play.google.com/store/apps/details?id=com.bus.racing.game)"));
@@ -36,7 +36,7 @@ public class ServiceTests : EngineTest
     public void MoreGamesOpensTheDevelopersStorePage()
     {
         Booted();
-        GameConfigs.mee.ShowMoreGames();
+        GameConfigs.instance.ShowMoreGames();
         Assert.Equal("https://play.google.com/store/apps/developer?id=Sample+Studio", Application.openedURL);
     }
 
@@ -54,7 +54,7 @@ public class ServiceTests : EngineTest
         Booted();
         PlayerPrefs.SetInt("TotalCoins", 100);
         GoogleIAB.owned.Add(NoAds); // bought since the start: the query after the failure restores it
-        AndroidInApps.obj.BuyProduct("com.bus.racing.game.10000coins");
+        AndroidInApps.instance.BuyProduct("com.bus.racing.game.10000coins");
         Engine.Frame();
         Assert.Equal(100, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("NoAdsBuy"));
@@ -67,7 +67,7 @@ public class ServiceTests : EngineTest
         Booted();
         PlayerPrefs.SetInt("TotalCoins", 100);
         GoogleIAB.paid = true;
-        AndroidInApps.obj.BuyProduct("com.bus.racing.game.10000coins");
+        AndroidInApps.instance.BuyProduct("com.bus.racing.game.10000coins");
         Engine.Frame();
         Assert.Equal(10100, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Empty(GoogleIAB.owned);
@@ -79,10 +79,10 @@ public class ServiceTests : EngineTest
     {
         Booted();
         GoogleIAB.paid = true;
-        AndroidInApps.obj.BuyProduct(Unlock);
-        AndroidInApps.obj.BuyProduct(NoAds);
+        AndroidInApps.instance.BuyProduct(Unlock);
+        AndroidInApps.instance.BuyProduct(NoAds);
         AssertBusesUnlocked();
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Assert.Equal(0, AdMobAndroid.shownCount);
         Engine.Frame();
         Assert.Empty(loaded);
