@@ -54,11 +54,11 @@ public class Level1Manager : MonoBehaviour
 
         }
 
-        int BusSelected = PlayerPrefs.GetInt("AvatarSelected");
-        //now we need to get icon of that selected  bus
+        int SelectedAvatar = PlayerPrefs.GetInt("AvatarSelected");
+        //now we need to get icon of that selected avatar
         for (int i = 1; i <= 5; i++)
         {
-            if (i == BusSelected)
+            if (i == SelectedAvatar)
             {
                 PlayerIcon[i - 1].SetActive(true);
             }

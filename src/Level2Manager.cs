@@ -58,11 +58,11 @@ public class Level2Manager : MonoBehaviour
             }
         }
 
-        int _opponentAvtarId = PlayerPrefs.GetInt("OpponentAvatar");
+        int _opponentAvatarId = PlayerPrefs.GetInt("OpponentAvatar");
 
         for(int i=1; i <= 5; i++)
         {
-            if(i == _opponentAvtarId)
+            if(i == _opponentAvatarId)
             {
                 OpponentIcon[i - 1].SetActive(true);
             }

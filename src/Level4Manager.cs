@@ -18,17 +18,17 @@ public class Level4Manager : MonoBehaviour {
         }
 
         // Needs at least five icons; avatar n shows slot n-1, and 0 (unset) hides all.
-        int neer = PlayerPrefs.GetInt ("AvatarSelected");
+        int SelectedAvatar = PlayerPrefs.GetInt ("AvatarSelected");
         for (int i = 1; i <= 5; i++) {
-            if (i == neer)
+            if (i == SelectedAvatar)
                 PlayerIcon[i - 1].SetActive (true);
             else
                 PlayerIcon[i - 1].SetActive (false);
         }
 
-        int nee = PlayerPrefs.GetInt ("OpponentAvatar");
+        int OpponentAvatar = PlayerPrefs.GetInt ("OpponentAvatar");
         for (int i = 1; i <= 5; i++) {
-            if (i == nee)
+            if (i == OpponentAvatar)
                 OpponentIcon[i - 1].SetActive (true);
             else
                 OpponentIcon[i - 1].SetActive (false);

@@ -36,18 +36,18 @@ public class level3Manager : MonoBehaviour {
             HealthCanvas.SetActive (false);
         }
 
-        int neer = PlayerPrefs.GetInt ("AvatarSelected");
+        int SelectedAvatar = PlayerPrefs.GetInt ("AvatarSelected");
         // Avatar 1 to 5 maps to slots 0 to 4; other values hide every icon.
         for (int i = 1; i <= 5; i++) {
-            if (i == neer)
+            if (i == SelectedAvatar)
                 PlayerIcon[i - 1].SetActive (true);
             else
                 PlayerIcon[i - 1].SetActive (false);
         }
 
-        int nee = PlayerPrefs.GetInt ("OpponentAvatar");
+        int OpponentAvatar = PlayerPrefs.GetInt ("OpponentAvatar");
         for (int i = 1; i <= 5; i++) {
-            if (i == nee)
+            if (i == OpponentAvatar)
                 OpponentIcon[i - 1].SetActive (true);
             else
                 OpponentIcon[i - 1].SetActive (false);
